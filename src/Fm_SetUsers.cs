@@ -124,7 +124,7 @@ namespace FirstOutlookAddIn
                     dcParams.Add("type", "all");
                     dcParams.Add("parms", js_datas);
 
-                    string res = _httpInvoke.Post("https://mail.example/admin/api/1.0/calendar_add.php", dcParams);
+                    string res = _httpInvoke.Post(Properties.Settings.Default.ServerUrl + "calendar_add.php", dcParams);
                     _httpInvoke.Writelog("结果：" + res);
                     MessageBox.Show("同步成功！", "提示");
                 }

@@ -14,6 +14,7 @@ namespace FirstOutlookAddIn
 
         internal Microsoft.Office.Tools.Ribbon.RibbonTab tab1;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup group1;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton bt_setUser;
 
         public MainRibbon()
             : base(Globals.Factory.GetRibbonFactory())

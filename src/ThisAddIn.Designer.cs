@@ -8,6 +8,8 @@ namespace FirstOutlookAddIn
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "17.0.0.0")]
     internal sealed partial class Globals
     {
+        private static ThisAddIn _ThisAddIn;
+        
         private static Microsoft.Office.Tools.Outlook.Factory _factory;
         
         private static ThisRibbonCollection _ThisRibbonCollection;
@@ -78,6 +80,15 @@ namespace FirstOutlookAddIn
                 }
                 return global::FirstOutlookAddIn.Globals._ThisFormRegionCollection;
             }
+        }
+    }
+
+    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    internal sealed partial class ThisRibbonCollection : Microsoft.Office.Tools.Ribbon.RibbonCollectionBase
+    {
+        internal ThisRibbonCollection(Microsoft.Office.Tools.Ribbon.RibbonFactory factory) : 
+                base(factory)
+        {
         }
     }
 

@@ -15,9 +15,9 @@ namespace FirstOutlookAddIn.Syderix.Server
         /// </summary>
         public List<ContactEntity> GetContactlFolder(string newCalendarName)
         {
-            // Starts or attaches to Outlook through its COM class id; ActiveExplorer below needs
-            // an open Outlook window.
-            var oApp = (Outlook.Application)System.Activator.CreateInstance(System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+            // Uses the running Outlook that loaded the add-in; ActiveExplorer below needs an
+            // open Outlook window.
+            var oApp = Globals.ThisAddIn.Application;
             Outlook.MAPIFolder toBeChangedCalendar = null;
             string str = newCalendarName;
             var contactList = new List<ContactEntity>();
@@ -70,17 +70,14 @@ namespace FirstOutlookAddIn.Syderix.Server
         /// </summary>
         public void SaveFolder(string newCalendarName, ContactEntity contactEntity)
         {
-            var oApp = (Outlook.Application)System.Activator.CreateInstance(System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
-            // The existence check and the new folder use the Calendar folder, while the else
-            // branch looks the name up under Contacts; a name present only under Contacts takes
-            // the create branch.
-            Outlook.MAPIFolder calendar = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);//默认是除了默认文件夹取文件
+            var oApp = Globals.ThisAddIn.Application;
+            // The existence check, the new folder and the else branch all use the Contacts folder.
+            Outlook.MAPIFolder calendar = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);//默认是除了默认文件夹取文件
 
             bool flag = IsneedFolder(newCalendarName, calendar);
             if (flag)//是否需要新的文件夹
             {
-                // The new folder is created as a calendar folder yet receives a contact item.
-                Outlook.MAPIFolder mapiFolder = calendar.Folders.Add(newCalendarName, Outlook.OlDefaultFolders.olFolderCalendar);
+                Outlook.MAPIFolder mapiFolder = calendar.Folders.Add(newCalendarName, Outlook.OlDefaultFolders.olFolderContacts);
                 var newEvent = (Outlook.ContactItem)mapiFolder.Items.Add(Outlook.OlItemType.olContactItem);
                     newEvent.FirstName=contactEntity.FirstName;
                     newEvent.LastName=contactEntity.LastName;

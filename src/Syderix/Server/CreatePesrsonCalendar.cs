@@ -64,7 +64,7 @@ namespace FirstOutlookAddIn.Syderix.Server
         /// <param name="personalCalendarInfro"></param>
         public void SaveFolder(string newCalendarName, List<events> personalCalendarInfro)
         {
-            var oApp = (Outlook.Application)System.Activator.CreateInstance(System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));
+            var oApp = Globals.ThisAddIn.Application;
             Outlook.MAPIFolder calendar = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);//默认是除了默认文件夹取文件
             bool flag = IsneedFolder(newCalendarName, calendar);
             _httpInvoke.Writelog($"会员名：{LoginInfo.CreateInstance().AccountID}  需要日历文件夹名称：{newCalendarName}  是否需要文件夹：{flag}");
@@ -83,15 +83,14 @@ namespace FirstOutlookAddIn.Syderix.Server
                             newEvent.Body = c.description;
                             newEvent.Location = c.location;
                             newEvent.Categories = c.categories;
-                            // Only free_busy 0 means busy; every other value, including unknown
-                            // ones, becomes free.
-                            if (c.free_busy == 0)
+                            // free_busy 1 is busy, 2 tentative; 0 and unknown values become free.
+                            if (c.free_busy == 1)
                             {
                                 newEvent.BusyStatus = Outlook.OlBusyStatus.olBusy;
                             }
                             else
                             {
-                                newEvent.BusyStatus = Outlook.OlBusyStatus.olFree;
+                                newEvent.BusyStatus = c.free_busy == 2 ? Outlook.OlBusyStatus.olTentative : Outlook.OlBusyStatus.olFree;
                             }
                             newEvent.NetShowURL = c.url;
                             newEvent.EndInEndTimeZone = c.end;
@@ -135,13 +134,13 @@ namespace FirstOutlookAddIn.Syderix.Server
                             newEvent.Body = c.description;
                             newEvent.Location = c.location;
                             newEvent.Categories = c.categories;
-                            if (c.free_busy == 0)
+                            if (c.free_busy == 1)
                             {
                                 newEvent.BusyStatus = Outlook.OlBusyStatus.olBusy;
                             }
                             else
                             {
-                                newEvent.BusyStatus = Outlook.OlBusyStatus.olFree;
+                                newEvent.BusyStatus = c.free_busy == 2 ? Outlook.OlBusyStatus.olTentative : Outlook.OlBusyStatus.olFree;
                             }
                             newEvent.NetShowURL = c.url;
                             newEvent.EndInEndTimeZone = c.end;
@@ -169,7 +168,7 @@ namespace FirstOutlookAddIn.Syderix.Server
         /// <returns></returns>
         public calendarslist GetCalendalFolder()
         {
-            var oApp = (Outlook.Application)System.Activator.CreateInstance(System.Runtime.InteropServices.Marshal.GetTypeFromCLSID(new Guid("0006F03A-0000-0000-C000-000000000046")));             
+            var oApp = Globals.ThisAddIn.Application;             
             Outlook.MAPIFolder toBeChangedCalendar = null;
             Outlook.MAPIFolder calendar = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderCalendar);//默认是除了默认文件夹取文件
             Outlook.Folders personalCalendar = calendar.Folders;
