@@ -102,7 +102,7 @@ namespace FirstOutlookAddIn.Syderix.Common
 
         public void Writelog(string msg)
         {
-            File.AppendAllText(FilePath("log.txt"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + msg + Environment.NewLine, Encoding.UTF8);
+            File.AppendAllText(FilePath("log.txt"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + msg + Environment.NewLine);
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace FirstOutlookAddIn.Syderix.Common
         /// </summary>
         public void WriteTxT(string namePath, object txt)
         {
-            File.WriteAllText(FilePath(namePath + ".json"), JsonConvert.SerializeObject(txt), Encoding.UTF8);
+            File.WriteAllText(FilePath(namePath + ".json"), JsonConvert.SerializeObject(txt));
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace FirstOutlookAddIn.Syderix.Common
         public string ReadTxt(string namePath)
         {
             string path = FilePath(namePath + ".json");
-            return File.Exists(path) ? File.ReadAllText(path, Encoding.UTF8) : "";
+            return File.Exists(path) ? File.ReadAllText(path) : "";
         }
 
         /// <summary>
