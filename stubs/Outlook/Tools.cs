@@ -8,7 +8,7 @@ using System.Drawing;
 
 namespace Microsoft.Office.Core
 {
-    public enum RibbonControlSize { RibbonControlSizeRegular = 0, RibbonControlSizeLarge = 1 }
+    public enum RibbonControlSize { RibbonControlSizeLarge = 1 }
 }
 
 namespace Microsoft.Office.Tools
@@ -66,7 +66,7 @@ namespace Microsoft.Office.Tools.Outlook
 
 namespace Microsoft.Office.Tools.Ribbon
 {
-    public enum RibbonControlIdType { Custom = 0, Office = 1 }
+    public enum RibbonControlIdType { Office = 1 }
 
     public class RibbonControlEventArgs : EventArgs
     {
