@@ -37,7 +37,7 @@ namespace FirstOutlookAddIn
         {
             LoginInfo login = LoginInfo.CreateInstance();
             login.AccountID = txb_accountId.Text.Trim();
-            if (!string.IsNullOrEmpty(Properties.Settings.Default.Pwd))
+            if (!string.IsNullOrEmpty(Properties.Settings.Default.Pwd) && txt_pwd.Text.Trim() == Properties.Settings.Default.Pwd)
             {
                 login.AccountPassWord = Properties.Settings.Default.Pwd;
             }
@@ -126,7 +126,8 @@ namespace FirstOutlookAddIn
 
                     string res = _httpInvoke.Post(Properties.Settings.Default.ServerUrl + "calendar_add.php", dcParams);
                     _httpInvoke.Writelog("结果：" + res);
-                    MessageBox.Show("同步成功！", "提示");
+                    calendarslist result = JsonHelper.ToObject<calendarslist>(res);
+                    MessageBox.Show(result.status == "200" ? "同步成功！" : result.msg, "提示");
                 }
             }
             else
@@ -145,7 +146,7 @@ namespace FirstOutlookAddIn
         {
             LoginInfo login = LoginInfo.CreateInstance();
             login.Dvurl = "http://radicale.example:5232/user1@mail.example/3fa29433-021e-4fc3-2bf9-7e3622b772b8";
-            var client = new CardDav.Client(login.Dvurl, "user1@mail.example", "<password>");
+            var client = new CardDav.Client(login.Dvurl, txb_accountId.Text.Trim(), txt_pwd.Text.Trim());
             var response = client.Get();
             var res = response.ToString();
 

@@ -53,6 +53,15 @@ namespace FirstOutlookAddIn.Tests
 
             Assert.Equal("账户或密码错误", result.msg);
             Assert.False(LoginInfo.CreateInstance().Aresult);
+
+            // A password typed over the saved one is the one sent.
+            Outlook.Login("secret1");
+            var form = new Fm_SetUsers();
+            form.Show();
+            form.Controls.Find("txt_pwd", true).Single().Text = "wrong";
+            Outlook.Click(form, "btn_loging");
+            Assert.False(LoginInfo.CreateInstance().Aresult);
+            form.Close();
         }
 
         [Fact]
@@ -93,6 +102,10 @@ namespace FirstOutlookAddIn.Tests
             AppointmentItem meeting = CalendarFolder("工作").Items.Cast<AppointmentItem>().Single(i => i.Subject == "周会");
             meeting.Subject = "周会（改）";
             meeting.Save();
+            // A calendar synced empty still records an appointment added to it later.
+            calendar.SaveFolder("空", new List<events>());
+            var added = (AppointmentItem)CalendarFolder("空").Items.Add(OlItemType.olAppointmentItem);
+            added.Save();
             try
             {
                 // As Fm_SetUsers.btnCalendarToMail_Click posts them.
@@ -100,10 +113,12 @@ namespace FirstOutlookAddIn.Tests
                 events posted = datas.data.Single(c => c.name == "工作").events.Single(e => e.title == "周会（改）");
                 Assert.Equal("1", posted.calendar_id);
                 Assert.Equal(11, posted.event_id);
+                Assert.Contains(JsonHelper.ToObject<List<events>>(http.ReadTxt("空")), e => e.EntryID == added.EntryID);
                 Assert.Equal("200", Post(http, datas).status);
 
                 List<events> stored = Outlook.Login("secret1").data.Single(c => c.name == "工作").events;
                 Assert.Equal("周会（改）", stored.Single(e => e.event_id == 11).title);
+                Assert.Equal("user2@mail.example; user3@mail.example", stored.Single(e => e.event_id == 11).attendees.Single().email);
                 Assert.Equal(2, stored.Count);
             }
             finally
@@ -133,6 +148,8 @@ namespace FirstOutlookAddIn.Tests
             {
                 contacts.SaveFolder("PesrsonContacts", contact);
             }
+            // Another kind of item in the folder is skipped.
+            ((AppointmentItem)Globals.ThisAddIn.Application.GetNamespace("MAPI").GetDefaultFolder(OlDefaultFolders.olFolderContacts).Folders["PesrsonContacts"].Items.Add(OlItemType.olAppointmentItem)).Save();
 
             Assert.Equal(JsonConvert.SerializeObject(saved), JsonConvert.SerializeObject(contacts.GetContactlFolder("PesrsonContacts")));
         }

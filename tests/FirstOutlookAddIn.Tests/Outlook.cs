@@ -1,6 +1,7 @@
 using FirstOutlookAddIn.Pelmelin.Enity;
 using FirstOutlookAddIn.Syderix.Common;
 using Microsoft.Office.Tools;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -36,6 +37,19 @@ namespace FirstOutlookAddIn.Tests
             login.AIsreMember = true;
             login.ASecretkey = http.CreateASecretkey(login);
             return http.Login(login);
+        }
+
+        /// <summary>
+        /// Clicks a button of the form and closes the message box that the click shows.
+        /// </summary>
+        internal static void Click(Form form, string button)
+        {
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                timer.Start();
+                ((Button)form.Controls.Find(button, true).Single()).PerformClick();
+            }
         }
     }
 }

@@ -32,7 +32,7 @@ namespace FirstOutlookAddIn.Pelmelin.Enity
         /// <param name="name"></param>
         public Dictionary<string, string> Changedic(string id, string name)
         {
-            _dic = new Dictionary<string, string>();
+            _dic.Remove(id);
             _ = this.Adddic(id, name);
 
             return _dic;

@@ -35,11 +35,10 @@ namespace FirstOutlookAddIn.Syderix.Server
             {
                 if (toBeChangedCalendar.Items.Count > 0)
                 {                    
-                    // Each field is read through an "as" cast, so a non-contact item in the folder
-                    // makes the cast null and the property read throws.
+                    // Only contact items are read; other items in the folder are skipped.
                     foreach (Object item in toBeChangedCalendar.Items)
                     {
-                        if (item != null)
+                        if (item is Outlook.ContactItem)
                         {
                             var mm = new ContactEntity
                             {

@@ -248,16 +248,16 @@ namespace FirstOutlookAddIn.Syderix.Server
                             }
                         }                       
                     }
-                    if ((item as Outlook.AppointmentItem).RequiredAttendees != null)
+                    if (!string.IsNullOrEmpty((item as Outlook.AppointmentItem).RequiredAttendees))
                     {
                         eModel.attendees = new List<attendees>();
-                        list.Add(new attendees() { email = ((Outlook.AppointmentItem)item).RequiredAttendees });
+                        eModel.attendees.Add(new attendees() { email = ((Outlook.AppointmentItem)item).RequiredAttendees });
                     }
                     var json = _httpInvoke.ReadTxt(eModel.calendar_Name);
                     if (!string.IsNullOrEmpty(json))
                     {
                         var calendar_ids = JsonHelper.ToObject<List<events>>(json);
-                        if (calendar_ids != null && calendar_ids.Count() > 0)
+                        if (calendar_ids != null)
                         {
                             // Matched by EntryID. A match is replaced by this record, else the
                             // record is appended, and the whole list is written back.
