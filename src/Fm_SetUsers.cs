@@ -81,11 +81,10 @@ namespace FirstOutlookAddIn
                 if (ca.status == "200")
                 {
                     //ca.data是一个json组装集合 里面有events日历数组，通过遍历拿到名字和地址
-                    var json=ca.data;
-                    _httpInvoke.Writelog("会员名：" + login.AccountID + " 数据源：" + JsonConvert.SerializeObject(json));
+                    _httpInvoke.Writelog("会员名：" + login.AccountID + " 数据源：" + JsonConvert.SerializeObject(ca.data));
                     //创建文件夹 保存对应文件（）个人文件夹
 
-                    foreach (var item in json)
+                    foreach (var item in ca.data)
                     {
                         if (item != null)
                         {

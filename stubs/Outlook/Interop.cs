@@ -190,7 +190,6 @@ namespace Microsoft.Office.Interop.Outlook
         public string NetShowURL { get; set; }
         public OlBusyStatus BusyStatus { get; set; }
         public bool ReminderSet { get; set; }
-        public object FormDescription { get; }
         public Recipients Recipients { get; } = new Recipients();
         public ItemProperties ItemProperties { get; } = new ItemProperties();
 

@@ -19,7 +19,7 @@ namespace FirstOutlookAddIn.Pelmelin.Enity
         /// <param name="name"></param>
         public Dictionary<string, string> Adddic(string id, string name)
         {
-            if (!_dic.ContainsKey(id.ToString()))
+            if (!_dic.ContainsKey(id))
             {
                 _dic.Add(id, name);
             }
@@ -33,7 +33,7 @@ namespace FirstOutlookAddIn.Pelmelin.Enity
         public Dictionary<string, string> Changedic(string id, string name)
         {
             _dic.Remove(id);
-            _ = this.Adddic(id, name);
+            Adddic(id, name);
 
             return _dic;
         }

@@ -19,16 +19,15 @@ namespace FirstOutlookAddIn.Syderix.Server
             // open Outlook window.
             var oApp = Globals.ThisAddIn.Application;
             Outlook.MAPIFolder toBeChangedCalendar = null;
-            string str = newCalendarName;
             var contactList = new List<ContactEntity>();
             Outlook.MAPIFolder calendar = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);//默认是除了默认文件夹取文件
             // The loop only decides whether the name exists; the folder itself is then fetched by
             // name from the indexer.
             foreach (Outlook.MAPIFolder mapiFolder in calendar.Folders)
             {
-                if (mapiFolder.Name == str)
+                if (mapiFolder.Name == newCalendarName)
                 {
-                    toBeChangedCalendar = calendar.Folders[str];
+                    toBeChangedCalendar = calendar.Folders[newCalendarName];
                 }
             }
             if (toBeChangedCalendar != null)

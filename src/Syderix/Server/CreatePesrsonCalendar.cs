@@ -215,7 +215,6 @@ namespace FirstOutlookAddIn.Syderix.Server
         public events ObjectToEvent(Object item, int event_id = 0)
         {
             events eModel = new events();
-            List<attendees> list = new List<attendees>();
             if (item != null)
             {
                 try
@@ -223,7 +222,6 @@ namespace FirstOutlookAddIn.Syderix.Server
                     eModel.start = (item as Outlook.AppointmentItem).Start;
                     eModel.end = (item as Outlook.AppointmentItem).End;
 
-                    var abc = (item as Outlook.AppointmentItem).FormDescription;
                     eModel.status = (item as Outlook.AppointmentItem).BusyStatus.ToString();
                     eModel.title = (item as Outlook.AppointmentItem).Subject;
                     eModel.location = (item as Outlook.AppointmentItem).Location;
@@ -344,12 +342,7 @@ namespace FirstOutlookAddIn.Syderix.Server
                 personalCalendarInfro = _httpInvoke.Login(login);
                 if (personalCalendarInfro.status == "200")
                 {
-                    List<calendars> calendars = personalCalendarInfro.data;
-                    var ListContact = GetCalendalFolder();//日历                     
-                    if (calendars != null)
-                    {                       
-                        var DataCount= calendars.Count;
-                    }
+                    GetCalendalFolder();//日历
                 }
             }
             return personalCalendarInfro;
