@@ -11,9 +11,9 @@ namespace FirstOutlookAddIn.Syderix.Interface
         /// <summary>
         /// 批量保存联系人到outlook系统
         /// </summary>
-        /// <param name="newCalendarName"></param>
+        /// <param name="newFolderName"></param>
         /// <param name="contactEntity"></param>
-        void SaveFolder(string newCalendarName, ContactEntity contactEntity);
+        void SaveFolder(string newFolderName, ContactEntity contactEntity);
         /// <summary>
         /// 删除所有联系人
         /// </summary>
@@ -22,8 +22,8 @@ namespace FirstOutlookAddIn.Syderix.Interface
         /// <summary>
         /// 返回对象
         /// </summary>
-        /// <param name="newCalendarName"></param>
+        /// <param name="newFolderName"></param>
         /// <returns></returns>
-        List<ContactEntity> GetContactlFolder(string newCalendarName);
+        List<ContactEntity> GetContactlFolder(string newFolderName);
     }
 }

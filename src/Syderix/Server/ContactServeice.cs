@@ -10,36 +10,36 @@ namespace FirstOutlookAddIn.Syderix.Server
     {      
         /// <summary>
         /// Reads every contact in the subfolder of the default Contacts folder whose name equals
-        /// newCalendarName exactly. An unknown name or an empty folder yields an empty list, never
+        /// newFolderName exactly. An unknown name or an empty folder yields an empty list, never
         /// null.
         /// </summary>
-        public List<ContactEntity> GetContactlFolder(string newCalendarName)
+        public List<ContactEntity> GetContactlFolder(string newFolderName)
         {
             // Uses the running Outlook that loaded the add-in; ActiveExplorer below needs an
             // open Outlook window.
             var oApp = Globals.ThisAddIn.Application;
-            Outlook.MAPIFolder toBeChangedCalendar = null;
+            Outlook.MAPIFolder contactFolder = null;
             var contactList = new List<ContactEntity>();
-            Outlook.MAPIFolder calendar = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);//默认是除了默认文件夹取文件
+            Outlook.MAPIFolder contacts = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);//默认是除了默认文件夹取文件
             // The loop only decides whether the name exists; the folder itself is then fetched by
             // name from the indexer.
-            foreach (Outlook.MAPIFolder mapiFolder in calendar.Folders)
+            foreach (Outlook.MAPIFolder mapiFolder in contacts.Folders)
             {
-                if (mapiFolder.Name == newCalendarName)
+                if (mapiFolder.Name == newFolderName)
                 {
-                    toBeChangedCalendar = calendar.Folders[newCalendarName];
+                    contactFolder = contacts.Folders[newFolderName];
                 }
             }
-            if (toBeChangedCalendar != null)
+            if (contactFolder != null)
             {
-                if (toBeChangedCalendar.Items.Count > 0)
+                if (contactFolder.Items.Count > 0)
                 {                    
                     // Only contact items are read; other items in the folder are skipped.
-                    foreach (Object item in toBeChangedCalendar.Items)
+                    foreach (Object item in contactFolder.Items)
                     {
                         if (item is Outlook.ContactItem)
                         {
-                            var mm = new ContactEntity
+                            var contact = new ContactEntity
                             {
                                 FirstName= (item as Outlook.ContactItem).FirstName,
                                 LastName = (item as Outlook.ContactItem).LastName,
@@ -50,7 +50,7 @@ namespace FirstOutlookAddIn.Syderix.Server
                                 MailingAddressStreet= (item as Outlook.ContactItem).MailingAddressStreet,
                                 PrimaryTelephoneNumber= (item as Outlook.ContactItem).PrimaryTelephoneNumber
                             };
-                            contactList.Add(mm);
+                            contactList.Add(contact);
                         }
                     }
                 }
@@ -66,41 +66,41 @@ namespace FirstOutlookAddIn.Syderix.Server
         /// Writes one contact into the named folder, creating the folder first when IsneedFolder
         /// reports it missing.
         /// </summary>
-        public void SaveFolder(string newCalendarName, ContactEntity contactEntity)
+        public void SaveFolder(string newFolderName, ContactEntity contactEntity)
         {
             var oApp = Globals.ThisAddIn.Application;
             // The existence check, the new folder and the else branch all use the Contacts folder.
-            Outlook.MAPIFolder calendar = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);//默认是除了默认文件夹取文件
+            Outlook.MAPIFolder contacts = oApp.ActiveExplorer().Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);//默认是除了默认文件夹取文件
 
-            bool flag = IsneedFolder(newCalendarName, calendar);
+            bool flag = IsneedFolder(newFolderName, contacts);
             if (flag)//是否需要新的文件夹
             {
-                Outlook.MAPIFolder mapiFolder = calendar.Folders.Add(newCalendarName, Outlook.OlDefaultFolders.olFolderContacts);
-                var newEvent = (Outlook.ContactItem)mapiFolder.Items.Add(Outlook.OlItemType.olContactItem);
-                    newEvent.FirstName=contactEntity.FirstName;
-                    newEvent.LastName=contactEntity.LastName;
-                    newEvent.Email1Address = contactEntity.Email1Address;
-                    newEvent.CustomerID = contactEntity.CustomerID;
-                    newEvent.PrimaryTelephoneNumber = contactEntity.PrimaryTelephoneNumber;
-                    newEvent.MailingAddressStreet = contactEntity.MailingAddressStreet;
-                    newEvent.MailingAddressCity = contactEntity.MailingAddressCity;
-                    newEvent.MailingAddressState = contactEntity.MailingAddressState;
-                    newEvent.Save();
+                Outlook.MAPIFolder mapiFolder = contacts.Folders.Add(newFolderName, Outlook.OlDefaultFolders.olFolderContacts);
+                var newContact = (Outlook.ContactItem)mapiFolder.Items.Add(Outlook.OlItemType.olContactItem);
+                    newContact.FirstName=contactEntity.FirstName;
+                    newContact.LastName=contactEntity.LastName;
+                    newContact.Email1Address = contactEntity.Email1Address;
+                    newContact.CustomerID = contactEntity.CustomerID;
+                    newContact.PrimaryTelephoneNumber = contactEntity.PrimaryTelephoneNumber;
+                    newContact.MailingAddressStreet = contactEntity.MailingAddressStreet;
+                    newContact.MailingAddressCity = contactEntity.MailingAddressCity;
+                    newContact.MailingAddressState = contactEntity.MailingAddressState;
+                    newContact.Save();
             }
             else
             {
                 // Throws if no subfolder of that name exists under Contacts.
-                var newEvent =(Outlook.ContactItem)(oApp.GetNamespace("MAPI").GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts).Folders[newCalendarName].Items.Add(Outlook.OlItemType.olContactItem));                
+                var newContact =(Outlook.ContactItem)(oApp.GetNamespace("MAPI").GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts).Folders[newFolderName].Items.Add(Outlook.OlItemType.olContactItem));                
                 {
-                    newEvent.FirstName = contactEntity.FirstName;
-                    newEvent.LastName = contactEntity.LastName;
-                    newEvent.Email1Address = contactEntity.Email1Address;
-                    newEvent.CustomerID = contactEntity.CustomerID;
-                    newEvent.PrimaryTelephoneNumber = contactEntity.PrimaryTelephoneNumber;
-                    newEvent.MailingAddressStreet = contactEntity.MailingAddressStreet;
-                    newEvent.MailingAddressCity = contactEntity.MailingAddressCity;
-                    newEvent.MailingAddressState = contactEntity.MailingAddressState;                    
-                    newEvent.Save();
+                    newContact.FirstName = contactEntity.FirstName;
+                    newContact.LastName = contactEntity.LastName;
+                    newContact.Email1Address = contactEntity.Email1Address;
+                    newContact.CustomerID = contactEntity.CustomerID;
+                    newContact.PrimaryTelephoneNumber = contactEntity.PrimaryTelephoneNumber;
+                    newContact.MailingAddressStreet = contactEntity.MailingAddressStreet;
+                    newContact.MailingAddressCity = contactEntity.MailingAddressCity;
+                    newContact.MailingAddressState = contactEntity.MailingAddressState;                    
+                    newContact.Save();
 
                 }
             }

@@ -254,12 +254,12 @@ namespace FirstOutlookAddIn.Syderix.Server
                     var json = _httpInvoke.ReadTxt(eModel.calendar_Name);
                     if (!string.IsNullOrEmpty(json))
                     {
-                        var calendar_ids = JsonHelper.ToObject<List<events>>(json);
-                        if (calendar_ids != null)
+                        var storedEvents = JsonHelper.ToObject<List<events>>(json);
+                        if (storedEvents != null)
                         {
                             // Matched by EntryID. A match is replaced by this record, else the
                             // record is appended, and the whole list is written back.
-                            var result = calendar_ids.Where(x => x.EntryID == eModel.EntryID).FirstOrDefault();
+                            var result = storedEvents.Where(x => x.EntryID == eModel.EntryID).FirstOrDefault();
                             if (result != null)
                             {
                                 if(event_id!=0)
@@ -270,24 +270,24 @@ namespace FirstOutlookAddIn.Syderix.Server
                                 {
                                     eModel.event_id = result.event_id;
                                 }                               
-                                calendar_ids.Remove(result);
-                                calendar_ids.Add(eModel);
-                                _httpInvoke.WriteTxT(eModel.calendar_Name, calendar_ids);
+                                storedEvents.Remove(result);
+                                storedEvents.Add(eModel);
+                                _httpInvoke.WriteTxT(eModel.calendar_Name, storedEvents);
                             }
                             else
                             {
                                 //刷新加自己的
-                                calendar_ids.Add(eModel);
-                                _httpInvoke.WriteTxT(eModel.calendar_Name, calendar_ids);
+                                storedEvents.Add(eModel);
+                                _httpInvoke.WriteTxT(eModel.calendar_Name, storedEvents);
                             }
                         }
                     }
                     else
                     {
-                        var calendar_ids = new List<events>();
+                        var storedEvents = new List<events>();
                         //刷新加自己的
-                        calendar_ids.Add(eModel);
-                        _httpInvoke.WriteTxT(eModel.calendar_Name, calendar_ids);
+                        storedEvents.Add(eModel);
+                        _httpInvoke.WriteTxT(eModel.calendar_Name, storedEvents);
                     }
                 }
                 catch (Exception ex)
@@ -309,21 +309,21 @@ namespace FirstOutlookAddIn.Syderix.Server
             }
         }
         /// <summary>
-        /// Looks up a user property by name on contactItem and adds it with the given type when
-        /// absent. Does nothing if the property is already set.
+        /// Looks up a user property by name on appointmentItem and adds it with the given type
+        /// when absent. Does nothing if the property is already set.
         /// </summary>
         private void EnsureItemProperty(ref Outlook.ItemProperty property, string name, Outlook.OlUserPropertyType propertyType)
         {
             if (property == null)
             {
-                property = contactItem.ItemProperties[name];
+                property = appointmentItem.ItemProperties[name];
                 if (property == null)
                 {
-                    property = contactItem.ItemProperties.Add(name, propertyType, Type.Missing, Type.Missing);
+                    property = appointmentItem.ItemProperties.Add(name, propertyType, Type.Missing, Type.Missing);
                 }
             }
         }
-        Outlook.AppointmentItem contactItem;
+        Outlook.AppointmentItem appointmentItem;
         public void Dispose()
         {
         }
